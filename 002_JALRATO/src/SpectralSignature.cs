@@ -112,7 +112,8 @@ namespace JALRATO
         {
             // Stays tab when the separator value matches none of the cases.
             char separators = '\t';
-            StreamReader sr = new StreamReader(stream);
+            // Decoded as GB2312, the encoding Write uses, so Chinese curve names round-trip.
+            StreamReader sr = new StreamReader(stream, Encoding.GetEncoding("GB2312"));
             List<string> curveNames = new List<string>();
             List<Node[]> data = new List<Node[]>();
             List<double> wavelength = new List<double>();
@@ -128,10 +129,10 @@ namespace JALRATO
             }
             // The first line is the header: column 0 is skipped and each later column becomes a
             // curve name. An empty stream yields null here and Split then throws before the try
-            // block.
+            // block. A separator at the end of a line, as Write leaves, is ignored.
             line = sr.ReadLine();
             //check first line
-            string[] words = line.Split(separators);
+            string[] words = line.TrimEnd(separators).Split(separators);
             List<SpectralReflectanceCurve> SRCurves = new List<SpectralReflectanceCurve>();
 
             //try to build SpectralReflectanceCurves
@@ -145,7 +146,7 @@ namespace JALRATO
                 line = sr.ReadLine();
                 while (line != null)
                 {
-                    words = line.Split(separators);
+                    words = line.TrimEnd(separators).Split(separators);
 
                     // Wavelengths must be whole numbers, since int.Parse rejects "450.5"; the
                     // value is then widened to double.
@@ -233,8 +234,7 @@ namespace JALRATO
         {
 
 
-            // Output is GB2312 so Chinese curve names survive; Read uses the reader's default
-            // encoding, so such names may not round-trip.
+            // Output is GB2312 so Chinese curve names survive; Read decodes the same encoding.
             StreamWriter sw = new StreamWriter(stream, Encoding.GetEncoding("GB2312"));
             //write first line
             sw.Write("Wavelength\t");
