@@ -34,6 +34,16 @@ namespace Tests
             Assert.Equal(new List<string> { "a", "b" }, sr.CurveNames);
             Assert.Equal(new List<double> { 500, 501 }, sr.Wavelength);
             Assert.Equal(0.4, sr.Find("b").CurveData[1].Value);
+            Assert.Equal(0, Open("", separator).Count);
+        }
+
+        [Theory]
+        [InlineData("Wavelength\ta\tb\n500\t0.1\t0.2\n501\t0.x\t0.4\n")]
+        [InlineData("Wavelength\ta\tb\n500\t0.1\t0.2\t0.3\n501\t0.3\t0.4\t0.5\n")]
+        [InlineData("Wavelength\ta\tb\n")]
+        public void ReadRejectsAFileThatDoesNotFitItsHeader(string text)
+        {
+            Assert.Throws<FormatException>(() => Open(text, Separator.Tab));
         }
 
         [Fact]
@@ -44,6 +54,8 @@ namespace Tests
             sr.Append(Open("Wavelength\td\n500\t1\n501\t2\n", Separator.Tab));
             Assert.Equal(new List<string> { "a", "b", "c" }, sr.CurveNames);
             Assert.Equal(3, sr.Find("c").CurveData[2].Value);
+            sr.Append(Sample());
+            Assert.Equal(0.9, sr.GetDataTable().Rows[2][5]);
         }
 
         [Fact]
@@ -102,6 +114,7 @@ namespace Tests
         {
             SpectralReflectanceCurve curve = Open("Wavelength\ta\n500\t0.1\n501\t0.2\n502\t0.4\n503\t0.9\n", Separator.Tab).Find("a");
             Assert.Equal(0.5, curve.Average(501, 503), 9);
+            Assert.Equal(0.5, curve.Average(500.5, 503), 9);
             List<Node> derivative = curve.Differentiation(501, 503);
             Assert.Single(derivative);
             Assert.Equal(502, derivative[0].WaveLength);
@@ -126,6 +139,10 @@ namespace Tests
             Assert.Equal(0.5, values["Depth[680]"], 9);
             Assert.Equal(5.0 / 6, values["Area[680]"], 9);
             Assert.Equal(0.6, values["ND[680]"], 9);
+
+            string path = Path.GetTempFileName();
+            File.WriteAllText(path, "<Areas><Area Type=\"1\" Parameter=\"500,550,670\"/><Area Type=\"0\" Parameter=\"550,680,750\"/></Areas>");
+            Assert.Equal(2, Areas.GetAreas(path).Count);
         }
     }
 }

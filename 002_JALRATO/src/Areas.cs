@@ -102,23 +102,27 @@ namespace JALRATO
             // With no resolver, the reader does not fetch external DTDs or entities the file
             // refers to.
             textReader.XmlResolver = null;
-            while (textReader.Read())
+            try
             {
-                // Skips to the next Area element anywhere in the file. Elements without attributes
-                // are passed over.
-                textReader.ReadToFollowing("Area");
-                if (textReader.HasAttributes)
+                // Moves to each Area element in turn, anywhere in the file. Elements without
+                // attributes are passed over.
+                while (textReader.ReadToFollowing("Area"))
                 {
-                    // Type and Parameter must both be present. A non-numeric Type throws
-                    // FormatException, and the reader is then never closed.
-                    Area a = new Area(int.Parse(textReader.GetAttribute("Type")),
-                        textReader.GetAttribute("Parameter"));
-                    result.Add(a);
-                    textReader.MoveToElement();
+                    if (textReader.HasAttributes)
+                    {
+                        // Type and Parameter must both be present. A non-numeric Type throws
+                        // FormatException, and the reader is still closed.
+                        Area a = new Area(int.Parse(textReader.GetAttribute("Type")),
+                            textReader.GetAttribute("Parameter"));
+                        result.Add(a);
+                        textReader.MoveToElement();
+                    }
                 }
             }
-
-            textReader.Close();
+            finally
+            {
+                textReader.Close();
+            }
 
             return result;
         }

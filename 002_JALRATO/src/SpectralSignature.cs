@@ -128,9 +128,9 @@ namespace JALRATO
                 case Separator.Semicolon: separators = ';'; break;
             }
             // The first line is the header: column 0 is skipped and each later column becomes a
-            // curve name. An empty stream yields null here and Split then throws before the try
-            // block. A separator at the end of a line, as Write leaves, is ignored.
-            line = sr.ReadLine();
+            // curve name. An empty stream has no header and gives no curves. A separator at the
+            // end of a line, as Write leaves, is ignored.
+            line = sr.ReadLine() ?? "";
             //check first line
             string[] words = line.TrimEnd(separators).Split(separators);
             List<SpectralReflectanceCurve> SRCurves = new List<SpectralReflectanceCurve>();
@@ -170,8 +170,7 @@ namespace JALRATO
 
 
                 // Rows are stored per wavelength while reading; Transform flips them to one array
-                // per curve. It throws on a file with no data lines, and the catch below swallows
-                // that.
+                // per curve.
                 Node[][] ss = Transform(data.ToArray());
                 int n = 0;
                 foreach (Node[] node in ss)
@@ -180,10 +179,17 @@ namespace JALRATO
                     SRCurves.Add(new SpectralReflectanceCurve(curveNames.ToArray()[n], node));
                     n++;
                 }
-
+                // Every name needs its curve, so names with no data lines, or with fewer values
+                // than names on every line, do not fit.
+                if (SRCurves.Count != curveNames.Count)
+                {
+                    throw new FormatException();
+                }
             }
-            catch
+            catch (Exception ex)
             {
+                // A value that is not a number, or lines that do not fit the header.
+                throw new FormatException("光谱文件格式错误", ex);
             }
             return new SpectralReflectance(curveNames, SRCurves, wavelength);
         }
@@ -323,7 +329,7 @@ namespace JALRATO
         private static Node[][] Transform(Node[][] original)
         {
             int curveCount = original.Length;
-            int waveCount = original[0].Length;
+            int waveCount = curveCount > 0 ? original[0].Length : 0;
             List<Node[]> tmpNodes = new List<Node[]>();
             for (int i = 0; i < waveCount; i++)
             {
@@ -345,7 +351,8 @@ namespace JALRATO
 
             foreach (string name in _curveNames)
             {
-                tmpDC = new DataColumn(name, typeof(double));
+                // Column names must be unique, so a repeated curve name gets a default one.
+                tmpDC = new DataColumn(dtNew.Columns.Contains(name) ? null : name, typeof(double));
                 dtNew.Columns.Add(tmpDC);
             }
 
@@ -361,7 +368,7 @@ namespace JALRATO
                 {
                     // Columns are matched by position, which holds only while _curveNames and
                     // _curves stay in the same order and length.
-                    row[_curveNames[i]] = node.Value;                 
+                    row[i + 1] = node.Value;                 
                     i++;
                 }
                          
@@ -668,11 +675,10 @@ namespace JALRATO
         {
             List<Node> spectrumReflectances = new List<Node>();
 
-            // begin must equal a stored wavelength exactly; otherwise index is -1 and nodes[-1]
-            // throws.
-            int index = CurveData.FindIndex(delegate(Node n) { return n.WaveLength == begin; });
+            // Starts at the first stored wavelength not below begin; with none, the range is empty.
+            int index = CurveData.FindIndex(delegate(Node n) { return n.WaveLength >= begin; });
             Node[] nodes = CurveData.ToArray();
-            while (index < nodes.Length && nodes[index].WaveLength <= end)
+            while (index >= 0 && index < nodes.Length && nodes[index].WaveLength <= end)
             {
                 spectrumReflectances.Add(nodes[index]);
                 index++;

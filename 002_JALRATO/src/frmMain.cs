@@ -91,7 +91,14 @@ namespace JALRATO
         {
             if (dlgOpen.ShowDialog() == DialogResult.OK)
             {
-                spectral = ReadSelectedFile();
+                try
+                {
+                    spectral = ReadSelectedFile();
+                }
+                catch (FormatException ex)
+                {
+                    MessageBox.Show(ex.Message, Text);
+                }
                 ShowSpectral();
             }
         }
@@ -100,7 +107,14 @@ namespace JALRATO
         {
             if (dlgOpen.ShowDialog() == DialogResult.OK)
             {
-                spectral.Append(ReadSelectedFile());
+                try
+                {
+                    spectral.Append(ReadSelectedFile());
+                }
+                catch (FormatException ex)
+                {
+                    MessageBox.Show(ex.Message, Text);
+                }
                 ShowSpectral();
             }
         }
