@@ -58,7 +58,7 @@ namespace JALRATO
         {
             lstCurves.Items.Clear();
             lstCurves.Items.AddRange(spectral.CurveNames.ToArray());
-            dgvData.DataSource = spectral.Count > 0 ? spectral.GetDataTable() : null;
+            dgvData.DataSource = spectral.GetDataTable();
 
             GraphPane pane = zgcChart.GraphPane;
             pane.CurveList.Clear();
