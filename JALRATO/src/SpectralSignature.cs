@@ -155,8 +155,7 @@ namespace JALRATO
 
                     // Each data line gives one node per curve, so a line with 4 fields yields 3
                     // nodes all sharing that line's wavelength.
-                    int l = words.Length - 1;
-                    Node[] single = new Node[l];
+                    Node[] single = new Node[words.Length - 1];
                     //build Node
                     for (int i = 1; i <= words.GetUpperBound(0); i++)
                     {
@@ -171,12 +170,11 @@ namespace JALRATO
 
                 // Rows are stored per wavelength while reading; Transform flips them to one array
                 // per curve.
-                Node[][] ss = Transform(data.ToArray());
                 int n = 0;
-                foreach (Node[] node in ss)
+                foreach (Node[] node in Transform(data.ToArray()))
                 {
                     //create a new SpectralReflectanceCurve
-                    SRCurves.Add(new SpectralReflectanceCurve(curveNames.ToArray()[n], node));
+                    SRCurves.Add(new SpectralReflectanceCurve(curveNames[n], node));
                     n++;
                 }
                 // Every name needs its curve, so names with no data lines, or with fewer values

@@ -12,8 +12,7 @@ namespace Matrix
             int i = 0;
             foreach(var element in wavelength)
             {
-                double wavelengthValue = (double)element;
-                finalMatrix[i, 0] = wavelengthValue;    //二项式系数为波长值
+                finalMatrix[i, 0] = element;    //二项式系数为波长值
                 finalMatrix[i, 1] = 1;      //二项式残差项为1
                 i++;
             }
