@@ -152,7 +152,7 @@ namespace JALRATO
             // The Area must give at least three wavelengths: start, centre, end. Index 1 is the
             // centre used in the titles.
             double ratio = this.Ratio(curve, a);
-            double[] is0 = this.Integral(curve, a);
+            double[] integrals = this.Integral(curve, a);
 
             double depth = 0;
             double area = 0;
@@ -164,7 +164,7 @@ namespace JALRATO
                     // For a peak, ratio is continuum over curve and falls below 1. For example,
                     // ratio 0.8 gives height 0.2.
                     depth = 1 - ratio;
-                    foreach (double d in is0)
+                    foreach (double d in integrals)
                     {
                         area += 1 - d;
                     }
@@ -180,7 +180,7 @@ namespace JALRATO
                     // For a trough, 1 - 1/ratio equals 1 - curve/continuum. For example, continuum
                     // 0.5 and curve 0.3 give ratio 1.667 and depth 0.4.
                     depth = 1 - 1 / ratio;
-                    foreach (double d in is0)
+                    foreach (double d in integrals)
                     {
                         // The first and last points sit on the continuum (d = 1), so they add
                         // nothing to the sum.

@@ -626,7 +626,7 @@ namespace JALRATO
             // Returns NaN when no node falls in [begin, end], since the sum is divided by a zero
             // count.
             List<Node> spectrumReflectances = Find(begin, end);
-            return GetAverageReflectanc(spectrumReflectances);
+            return GetAverageReflectance(spectrumReflectances);
 
         }
 
@@ -686,7 +686,7 @@ namespace JALRATO
             return spectrumReflectances;
         }
 
-        public static double GetAverageReflectanc(List<Node> spectrumReflectances)
+        public static double GetAverageReflectance(List<Node> spectrumReflectances)
         {
             double sum = 0;
             foreach (Node node in spectrumReflectances) sum += node.Value;
